@@ -138,7 +138,9 @@ namespace DirUsage
                 if (!this.refreshInterval.Equals(value))
                 {
                     this.refreshInterval = value;
-                    // Restarts the one-shot delay timer. Its tick enables the refresh timer again.
+                    // The refresh timer takes the new interval; the one-shot delay timer restarts,
+                    // and its tick enables the refresh timer again.
+                    timer.Interval = this.refreshInterval;
                     StopTimer(this.pauseTimer);
                     StartTimer(pauseTimer, this.refreshInterval);
                 }
