@@ -15,7 +15,7 @@ namespace GreenChristmasTree
             : base(currentFolder)
         {
             // Sizes the toy to the picture's own width and height.
-            Image = Image.FromFile(Path.Combine(CurrentFolder, @"images\GreenChristmasTree.gif"));
+            Image = Image.FromFile(Path.Combine(CurrentFolder, @"images/GreenChristmasTree.gif"));
 
             if (Image != null)
             {
