@@ -10,12 +10,13 @@ namespace Calmetro.Sage {
 		/// <param name="fileName">File, program or URL.</param>
 		/// <param name="parameters">Command line parameters, or null.</param>
 		public static void Execute(string fileName, string parameters) {
-			ProcessStartInfo info = new ProcessStartInfo(fileName, parameters ?? string.Empty);
+			ProcessStartInfo info;
 			if (Environment.OSVersion.Platform == PlatformID.Unix && string.IsNullOrEmpty(parameters)) {
 				info = new ProcessStartInfo("xdg-open", "\"" + fileName + "\"");
 				info.UseShellExecute = false;
 			}
 			else {
+				info = new ProcessStartInfo(fileName, parameters ?? string.Empty);
 				info.UseShellExecute = true;
 			}
 			using (Process.Start(info)) {

@@ -32,11 +32,11 @@ namespace Calmetro.Sage {
 			Dictionary<string, string> section = null;
 			foreach (string rawLine in File.ReadAllLines(fileName)) {
 				string line = rawLine.Trim();
+				int pos = line.IndexOf('=');
 				if (line.StartsWith("[") && line.EndsWith("]")) {
 					section = GetSection(line.Substring(1, line.Length - 2).Trim());
 				}
-				else if (section != null && line.IndexOf('=') > 0 && !line.StartsWith(";")) {
-					int pos = line.IndexOf('=');
+				else if (section != null && pos > 0 && !line.StartsWith(";")) {
 					section[line.Substring(0, pos).Trim()] = line.Substring(pos + 1).Trim();
 				}
 			}
