@@ -138,8 +138,9 @@ namespace DirUsage
                 if (!this.refreshInterval.Equals(value))
                 {
                     this.refreshInterval = value;
-                    // The refresh timer takes the new interval; the one-shot delay timer restarts,
-                    // and its tick enables the refresh timer again.
+                    // The refresh timer stops and takes the new interval; the one-shot delay timer
+                    // restarts, and its tick enables the refresh timer again.
+                    timer.Enabled = false;
                     timer.Interval = this.refreshInterval;
                     StopTimer(this.pauseTimer);
                     StartTimer(pauseTimer, this.refreshInterval);
@@ -233,6 +234,7 @@ namespace DirUsage
         private void timer_Tick(object sender, EventArgs e)
         {
 
+            GetCapacity();
             GetUsage();
             Repaint();
             Update(true);
