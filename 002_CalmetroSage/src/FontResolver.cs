@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 
 namespace Calmetro.Sage {
 	public sealed class FontResolver {
@@ -22,7 +23,7 @@ namespace Calmetro.Sage {
 				return new Font(familyName, emSize, fontStyle, unit);
 			}
 			// Only Segoe UI names get the Verdana fallback; other families pass through unchanged.
-			if (familyName.StartsWith("Segoe UI", true, global::System.Globalization.CultureInfo.InvariantCulture)) {
+			if (familyName.StartsWith("Segoe UI", true, CultureInfo.InvariantCulture)) {
 				Font result = new Font(familyName, emSize, fontStyle, unit);
 				// GDI+ substitutes another family when the requested one is not installed, so a
 				// Name differing from familyName signals Segoe UI is absent; the probe Font must
