@@ -70,7 +70,7 @@ namespace DirUsage
             this.DriveLetter = ini.ReadString("Settings", "DriveLetter", string.Empty);
             this.RefreshInterval = ini.ReadInteger("Settings", "RefreshInterval", 2000);
             this.ZeroLevel = ini.ReadInteger("Settings", "ZeroLevel", 162);
-            this.Scale = Convert.ToSingle(ini.ReadFloat("Settings", "Scale", 0.6f));
+            this.Scale = ini.ReadFloat("Settings", "Scale", 0.6f);
             ini.Dispose();
         }
 
