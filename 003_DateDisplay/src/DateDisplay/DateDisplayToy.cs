@@ -115,10 +115,10 @@ namespace DateDisplay {
             if(Abbreviate) {
                     // Index example: Weekday 2 with Monday (2) gives (2+2-2)%7 = 2, Tuesday.
                     weekDayName = thisFormatInfo.GetAbbreviatedDayName(
-                     (DayOfWeek)(((Weekday + (int)FirstDayOfWeekValue - 2) % 7)));
+                     (DayOfWeek)((Weekday + (int)FirstDayOfWeekValue - 2) % 7));
             }   else {
                 weekDayName = thisFormatInfo.GetDayName(
-                          (DayOfWeek)(((Weekday + (int)FirstDayOfWeekValue - 2) % 7)));
+                          (DayOfWeek)((Weekday + (int)FirstDayOfWeekValue - 2) % 7));
             }
             } catch(Exception) { 
                 return string.Empty;
@@ -132,7 +132,7 @@ namespace DateDisplay {
         internal void RepaintBase() {
             DateTime today = DateTime.Today;
             // Localized "M0".."M11" strings win; the culture's month name is only the fallback.
-            string cm= Language.GetString("M"+(today.Month-1).ToString(CultureInfo.InvariantCulture), MonthName(today.Month,false));
+            string monthName= Language.GetString("M"+(today.Month-1).ToString(CultureInfo.InvariantCulture), MonthName(today.Month,false));
             // Passing DayOfWeek+1 with Sunday as the first day maps back to the same day, e.g.
             // Sunday (0) gives (1+1-2)%7 = 0.
             string dow= Language.GetString("D"+((int)today.DayOfWeek).ToString(CultureInfo.InvariantCulture), WeekdayName((int)today.DayOfWeek+1,false,FirstDayOfWeek.Sunday));
@@ -148,7 +148,7 @@ namespace DateDisplay {
                     format.Alignment=StringAlignment.Center;
                     // Text rows are fixed offsets on the picture: month at 30, day at 48, weekday
                     // at 101, year at 118.
-                    Canvas.DrawString(cm,f,Brushes.White,
+                    Canvas.DrawString(monthName,f,Brushes.White,
                         new RectangleF(0,1*30,Width,Height),format);
                 }
 
@@ -156,7 +156,7 @@ namespace DateDisplay {
                 using(StringFormat format=new StringFormat()) {
                     format.Alignment=StringAlignment.Center;
                     Canvas.DrawString(today.Day.ToString(CultureInfo.InvariantCulture),df,Brushes.Black,
-                        new RectangleF(00,1*30+18,Width,Height),format);
+                        new RectangleF(0,1*30+18,Width,Height),format);
                 }
 
                 using(Font f= new Font("Arial",10,FontStyle.Bold))
