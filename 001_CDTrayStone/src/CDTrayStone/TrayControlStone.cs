@@ -11,7 +11,7 @@ namespace CDTrayStone
   public class TrayControlStone : RollingStoneTask
   {
     /// <summary>
-    /// This tracks only this tile's own toggles, because the drive is never queried.
+    /// This tracks only this stone's own toggles, because the drive is never queried.
     /// </summary>
     bool isOpen;
 
